@@ -2,7 +2,7 @@ using System.Globalization;
 using TellMeColor;
 using Xunit;
 
-// Every test opens real windows on one X display: one at a time.
+// Every test opens real windows on one X display and one test presses the mouse: one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace TellMeColor.Tests
