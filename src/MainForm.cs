@@ -376,6 +376,8 @@ namespace TellMeColor
         /// </summary>
         private void btnPick_Click(object sender, EventArgs e)
         {
+            // A second press before the pick replaces the hook that is still installed.
+            if (hookId != IntPtr.Zero) UnhookWindowsHookEx(hookId);
             hookCallback = MouseHookCallback;
             hookId = SetHook(hookCallback);
         }
@@ -431,6 +433,7 @@ namespace TellMeColor
 
                 // 卸载钩子
                 UnhookWindowsHookEx(hookId);
+                hookId = IntPtr.Zero;
             }
 
             // The click is still forwarded down the chain even on the picking press, so the window

@@ -57,12 +57,13 @@ static void *record_thread(void *arg)
 {
     Hook *hook = arg;
     XRecordEnableContext(hook->data, hook->context, on_record, (XPointer)hook);
+    pthread_mutex_lock(&hook->lock);
     XRecordFreeContext(hook->control, hook->context);
     XCloseDisplay(hook->data);
     XCloseDisplay(hook->control);
-    pthread_mutex_destroy(&hook->lock);
-    pthread_cond_destroy(&hook->cond);
-    free(hook);
+    pthread_mutex_unlock(&hook->lock);
+    /* The Hook stays allocated: as on Windows, a handle that is already unhooked may be passed
+       to UnhookWindowsHookEx again, which then fails. */
     return NULL;
 }
 
@@ -99,10 +100,15 @@ void *SetWindowsHookEx(int idHook, LowLevelMouseProc proc, void *hMod, uint32_t 
 int UnhookWindowsHookEx(void *hhk)
 {
     Hook *hook = hhk;
-    hook->active = 0;
-    XRecordDisableContext(hook->control, hook->context);
-    XFlush(hook->control);
-    return 1;
+    pthread_mutex_lock(&hook->lock);
+    int unhooked = hook->active;
+    if (unhooked) {
+        hook->active = 0;
+        XRecordDisableContext(hook->control, hook->context);
+        XFlush(hook->control);
+    }
+    pthread_mutex_unlock(&hook->lock);
+    return unhooked;
 }
 
 intptr_t CallNextHookEx(void *hhk, int nCode, intptr_t wParam, void *lParam)

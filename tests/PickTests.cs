@@ -15,6 +15,8 @@ namespace TellMeColor.Tests
             app.Invoke(() =>
             {
                 new Form { BackColor = picked, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(400, 300, 200, 200) }.Show();
+                // Pressed twice before the pick, as the keyboard can: one hook all the same.
+                ((Button)app.Form.Controls["btnPick"]).PerformClick();
                 ((Button)app.Form.Controls["btnPick"]).PerformClick();
                 return 0;
             });
@@ -25,6 +27,11 @@ namespace TellMeColor.Tests
             Assert.Equal("#FA0A00", app.Text("m_TextBoxHex"));
             Assert.Equal("Red", app.Text("m_TextBoxColorName"));
             Assert.Equal(picked.ToArgb(), app.Invoke(() => app.Form.Controls["panelColor"].BackColor.ToArgb()));
+
+            // The pick is over: a later press on the black desktop changes nothing.
+            Process.Start("xdotool", "mousemove 900 700 click 1").WaitForExit();
+            Thread.Sleep(1000);
+            Assert.Equal("250, 10, 0", app.Text("m_TextBoxRGB"));
         }
 
         [Theory]
